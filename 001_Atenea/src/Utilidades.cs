@@ -1,0 +1,124 @@
+using System;
+using System.Net;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+
+namespace Atenea
+{
+	class Utilidades
+	{
+		#region Variables Globales
+		public static string id_enlace          = string.Empty;
+        public static string serie    = string.Empty;
+		public static string descripcion= string.Empty;
+		public static string capitulo= string.Empty;
+		public static string nombre= string.Empty;
+		public static string descripcionPeli= string.Empty;
+		public static string memCaption = string.Empty;
+		public static string memCategoria = string.Empty;
+		public static int completa = 0;
+		public static string mv = string.Empty;
+		public static string mp = string.Empty;
+		public static string e1 = string.Empty;
+		public static string e2 = string.Empty;
+		public static string e3 = string.Empty;
+		public static string i1 = string.Empty;
+		public static string i2 = string.Empty;
+		public static string i3 = string.Empty;
+		public static Form memMDI = null;
+		public static MenuStrip memmenuMDI = null;
+		public static StatusStrip memstripMDI = null;
+		public static string memCaptionMDI = string.Empty;
+		public static wAnuncio2 wanuncio2 = null;
+		public static string url1 = string.Empty;
+		public static string url2 = string.Empty;
+		public static string url = string.Empty;
+		public static int limite = 0;
+
+		#endregion
+
+		#region XML
+		/// <summary>
+		/// Shared by every download call; concurrent callers overwrite ruta and page for each
+		/// other.
+		/// </summary>
+		public static string page = string.Empty;
+		public static string ruta = "";
+
+		/// <summary>
+		/// Any exception is swallowed, so a failure only shows as page being unchanged; callers
+		/// read the result from page after joining.
+		/// </summary>
+		public static void DownloadWebPageXML()
+		{
+			// Open a connection
+			try
+			{
+			HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(ruta);
+
+			// Request response:
+			WebResponse webResponse = webRequest.GetResponse();
+
+			// Open data stream:
+			Stream webStream = webResponse.GetResponseStream();
+
+			// Create reader object:
+			StreamReader reader = new StreamReader(webStream);
+
+			// Read the entire stream content:
+			page = reader.ReadToEnd();
+
+			// Cleanup
+			reader.Close();
+			webStream.Close();
+			webResponse.Close();
+			}
+			catch
+			{
+			}
+		}
+		/// <summary>
+		/// Throws when the downloaded text does not begin with "&lt;?xml"; a document with a
+		/// leading byte order mark or whitespace is rejected too.
+		/// </summary>
+		public static string DownloadWebPageXML(string Url)
+		{
+			// 1st step Set the Url
+			ruta = Url;
+			//2nd step Create and start the Thread,
+			//so clients dont have problems with UI freeze
+			Thread worker = new Thread(new ThreadStart(DownloadWebPageXML));
+			worker.Start();
+			// 3rd Wait till worker finsh his work :-)
+			worker.Join();
+			if (page.StartsWith("<?xml")){
+
+			}
+			else
+					{
+						throw new Exception();
+					}
+
+			return page;
+		}
+		/// <summary>
+		/// No content check here, so any text body is returned as downloaded.
+		/// </summary>
+		public static string DownloadWebPage (string Url)
+		{
+			ruta = Url;
+			Thread worker = new Thread(new ThreadStart(DownloadWebPageXML));
+			worker.Start();
+			// 3rd Wait till worker finsh his work :-)
+			worker.Join();
+			return page;
+		}
+
+		#endregion
+
+    
+
+	}
+}

@@ -3,6 +3,7 @@ using System.Net;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 
 
 namespace Atenea
@@ -48,8 +49,8 @@ namespace Atenea
 		public static string ruta = "";
 
 		/// <summary>
-		/// Any exception is swallowed, so a failure only shows as page being unchanged; callers
-		/// read the result from page after joining.
+		/// Any exception is swallowed and leaves page empty; callers read the result from page
+		/// after joining.
 		/// </summary>
 		public static void DownloadWebPageXML()
 		{
@@ -77,6 +78,7 @@ namespace Atenea
 			}
 			catch
 			{
+				page = string.Empty;
 			}
 		}
 		/// <summary>
@@ -114,6 +116,56 @@ namespace Atenea
 			// 3rd Wait till worker finsh his work :-)
 			worker.Join();
 			return page;
+		}
+
+		/// <summary>
+		/// The mirror's XML document at Url, or null when it cannot be read.
+		/// </summary>
+		public static XmlDocument LeerXml(string Url)
+		{
+			XmlDocument doc = new XmlDocument();
+			try
+			{
+				doc.LoadXml(DownloadWebPageXML(Url));
+				return doc;
+			}
+			catch
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Lists the campo of every etiqueta element of doc (none when doc is null) and returns
+		/// those elements, in the order of the list.
+		/// </summary>
+		public static XmlNodeList Rellenar(XmlDocument doc, string etiqueta, string campo, ListBox lista)
+		{
+			if (doc == null)
+				doc = new XmlDocument();
+			XmlNodeList nodos = doc.GetElementsByTagName(etiqueta);
+			lista.Items.Clear();
+			foreach (XmlElement nodo in nodos)
+				lista.Items.Add(nodo[campo].InnerText);
+			return nodos;
+		}
+
+		/// <summary>
+		/// Sends a request to the mirror and tells its answer: an error document, a failed
+		/// download or the message correcto.
+		/// </summary>
+		public static bool Enviar(string Url, string correcto)
+		{
+			XmlDocument doc = LeerXml(Url);
+			wMsg dlg;
+			if (doc == null)
+				dlg = new wMsg("Error", "¡Error al conectar con el mirror!", 1);
+			else if (doc.DocumentElement.Name == "error")
+				dlg = new wMsg("Error", doc.DocumentElement.InnerText, 1);
+			else
+				dlg = new wMsg("Correcto", correcto, 0);
+			dlg.ShowDialog();
+			return doc != null && doc.DocumentElement.Name != "error";
 		}
 
 		#endregion

@@ -52,7 +52,9 @@ namespace Atenea.Tests
     }
 
     /// <summary>
-    /// Drives Atenea's windows as a user would: menus, lists and dialogs.
+    /// Drives Atenea's windows as a user would: menus, lists and dialogs. Atenea keeps its
+    /// files beside the program that runs it, here the test host: they are removed after
+    /// each test.
     /// </summary>
     public abstract class Ayudas : IDisposable
     {
@@ -76,6 +78,11 @@ namespace Atenea.Tests
         {
             if (principal != null)
                 principal.Dispose();
+            foreach (string archivo in new[] { "series.cfg", "peliculas.cfg" })
+                File.Delete(Path.Combine(Carpeta, archivo));
+            foreach (string carpeta in new[] { "Descargas", "update" })
+                if (Directory.Exists(Path.Combine(Carpeta, carpeta)))
+                    Directory.Delete(Path.Combine(Carpeta, carpeta), true);
         }
 
         /// <summary>

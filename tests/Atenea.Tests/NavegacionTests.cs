@@ -12,8 +12,6 @@ namespace Atenea.Tests
         {
             using (Mirror m = new Mirror())
             {
-                File.Delete(Path.Combine(Carpeta, "series.cfg"));
-                File.Delete(Path.Combine(Carpeta, "peliculas.cfg"));
                 Iniciar(m.Url + "/m1/info.php");
 
                 Form serie = Abrir(Hijo("wMain"), "lstSeries", 0);

@@ -30,12 +30,20 @@ namespace Ixlerex.AutoUpdateStarter
                 Process[] procs = Process.GetProcesses();
                 foreach (Process p in procs)
                 {
-                    if (p.ProcessName == "Atenea")
+                    try
                     {
-                        // Killing and waiting for exit releases the file locks on the files about
-                        // to be replaced; any process named "Atenea" is stopped, not just one.
-                        p.Kill();
-                        p.WaitForExit();
+                        if (p.ProcessName == "Atenea")
+                        {
+                            // Killing and waiting for exit releases the file locks on the files about
+                            // to be replaced; any process named "Atenea" is stopped, not just one.
+                            p.Kill();
+                            p.WaitForExit();
+                        }
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The process exited after the list was taken, as Atenea does once it
+                        // has started this helper.
                     }
                 }
                 // With no update folder, nothing is moved and the application is not restarted;

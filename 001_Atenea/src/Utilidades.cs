@@ -151,6 +151,18 @@ namespace Atenea
 		}
 
 		/// <summary>
+		/// Opens the link chosen in lista, one of enlaces, in a video window beside desde.
+		/// </summary>
+		public static void AbrirVideo(Form desde, XmlNodeList enlaces, ListBox lista)
+		{
+			if (lista.SelectedIndex < 0)
+				return;
+			wVideo frm = new wVideo((XmlElement)enlaces[lista.SelectedIndex], desde.Text);
+			frm.MdiParent = desde.MdiParent;
+			frm.Show();
+		}
+
+		/// <summary>
 		/// Sends a request to the mirror and tells its answer: an error document, a failed
 		/// download or the message correcto.
 		/// </summary>

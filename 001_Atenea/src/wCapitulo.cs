@@ -56,11 +56,7 @@ namespace Atenea
 
         private void lstEnlaces_DoubleClick(object sender, EventArgs e)
         {
-            if (lstEnlaces.SelectedIndex < 0)
-                return;
-            wVideo frm = new wVideo((XmlElement)enlaces[lstEnlaces.SelectedIndex], this.Text);
-            frm.MdiParent = this.MdiParent;
-            frm.Show();
+            Utilidades.AbrirVideo(this, enlaces, lstEnlaces);
         }
     }
 }

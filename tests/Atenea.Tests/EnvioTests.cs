@@ -78,7 +78,8 @@ namespace Atenea.Tests
                     Control<Button>(f, "btnEnviar").PerformClick();
                 }, () => Menu("toolStripStatusLabel1"));
                 Assert.Equal(new[] { "Gracias, el error se notificó correctamente" }, mensajes);
-                Thread.Sleep(200);
+                for (int i = 0; i < 40 && !m.Salida.Contains("notificación 101: No carga"); i++)
+                    Thread.Sleep(50);
                 Assert.Contains("notificación 101: No carga", m.Salida);
             }
         }

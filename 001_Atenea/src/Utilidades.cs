@@ -180,6 +180,20 @@ namespace Atenea
 			return doc != null && doc.DocumentElement.Name != "error";
 		}
 
+		/// <summary>
+		/// Sends a new link to the mirror with Url, or refuses it with a message when it is empty.
+		/// </summary>
+		public static bool EnviarEnlace(string enlace, string Url)
+		{
+			if (enlace.Trim() == "")
+			{
+				wMsg dlg = new wMsg("Error", "¡Escriba el enlace que desea enviar!", 1);
+				dlg.ShowDialog();
+				return false;
+			}
+			return Enviar(Url, "El enlace se envió correctamente");
+		}
+
 		#endregion
 
     

@@ -771,6 +771,7 @@ namespace Atenea
 
                 try
                 {
+                    xSer = new XmlDocument();
                     xSer.LoadXml(docSer);
                 }
                 catch
@@ -782,6 +783,7 @@ namespace Atenea
 
                 try
                 {
+                    xDoc2 = new XmlDocument();
                     xDoc2.LoadXml(docPelícu);
                 }
                 catch
@@ -1306,6 +1308,7 @@ namespace Atenea
 
                     try
                     {
+                        xSer = new XmlDocument();
                         xSer.LoadXml(docSer);
                     }
                     catch
@@ -1317,6 +1320,7 @@ namespace Atenea
 
                     try
                     {
+                        xDoc2 = new XmlDocument();
                         xDoc2.LoadXml(docPelícu);
                     }
                     catch
@@ -1359,20 +1363,22 @@ namespace Atenea
 
         private void borrarHistorialToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            bool borrado = true;
             try
             {
                 System.IO.StreamWriter serie = new System.IO.StreamWriter(Application.StartupPath + "\\series.cfg", false);
                 serie.Close();
             }
-            catch { }
+            catch { borrado = false; }
             try
             {
                 System.IO.StreamWriter pelicula = new System.IO.StreamWriter(Application.StartupPath + "\\peliculas.cfg", false);
                 pelicula.Close();
             }
-            catch { }
+            catch { borrado = false; }
 
-            wMsg dlg = new wMsg("Correcto", "El historial se borró correctamente", 0);
+            wMsg dlg = borrado ? new wMsg("Correcto", "El historial se borró correctamente", 0)
+                : new wMsg("Error", "¡Error al borrar el historial!", 1);
             dlg.ShowDialog();
         }
 

@@ -54,13 +54,14 @@ namespace Atenea
 		/// </summary>
 		public static void DownloadWebPageXML()
 		{
+			WebResponse webResponse = null;
 			// Open a connection
 			try
 			{
 			HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(ruta);
 
 			// Request response:
-			WebResponse webResponse = webRequest.GetResponse();
+			webResponse = webRequest.GetResponse();
 
 			// Open data stream:
 			Stream webStream = webResponse.GetResponseStream();
@@ -79,6 +80,9 @@ namespace Atenea
 			catch
 			{
 				page = string.Empty;
+				// Closing the response also closes its stream and frees the connection.
+				if (webResponse != null)
+					webResponse.Close();
 			}
 		}
 		/// <summary>

@@ -74,6 +74,23 @@ namespace Atenea.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Starts Atenea on a mirror whose first mirror, the path /update, serves series.php and
+        /// peliculas.php from carpeta as text that is not XML, until the test writes them anew.
+        /// </summary>
+        internal Mirror IniciarConListasRotas(string carpeta)
+        {
+            Directory.CreateDirectory(carpeta);
+            foreach (string archivo in new[] { "info.php", "series.php", "peliculas.php" })
+                File.WriteAllText(Path.Combine(carpeta, archivo), "roto");
+            Mirror m = new Mirror("--update " + carpeta);
+            File.WriteAllText(Path.Combine(carpeta, "info.php"), "<?xml version=\"1.0\"?><datos><url1>" + m.Url
+                + "/update</url1><url2>" + m.Url + "/m2</url2></datos>");
+            Iniciar(m.Url + "/update/info.php");
+            Assert.Equal(new[] { "¡No hay series!", "¡No hay películas!" }, mensajes);
+            return m;
+        }
+
         public void Dispose()
         {
             if (principal != null)

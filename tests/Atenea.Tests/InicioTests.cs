@@ -46,6 +46,21 @@ namespace Atenea.Tests
         }
 
         [Fact]
+        public void CuadroDeBusqueda_TrasUnFalloVuelveALeerLasListas()
+        {
+            string carpeta = Path.Combine(Path.GetTempPath(), "atenea-listas");
+            using (Mirror m = IniciarConListasRotas(carpeta))
+            {
+                File.WriteAllText(Path.Combine(carpeta, "series.php"), "<?xml version=\"1.0\"?><series><serie><nombre>Nueva</nombre></serie></series>");
+                File.WriteAllText(Path.Combine(carpeta, "peliculas.php"), "<?xml version=\"1.0\"?><peliculas><pelicula><nombre>Otra</nombre></pelicula></peliculas>");
+                Menu("cuadroDeBúsquedaToolStripMenuItem");
+                Dialogos(f => { }, () => Menu("cuadroDeBúsquedaToolStripMenuItem"));
+                Assert.Equal(new[] { "Nueva" }, Items(Hijo("wMain"), "lstSeries"));
+                Assert.Equal(new[] { "Otra" }, Items(Hijo("wMain"), "lstPeliculas"));
+            }
+        }
+
+        [Fact]
         public void Busqueda_FiltraAmbasListasPorNombre()
         {
             using (Mirror m = new Mirror())

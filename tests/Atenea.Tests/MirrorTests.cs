@@ -6,6 +6,15 @@ namespace Atenea.Tests
 {
     public class MirrorTests : Ayudas
     {
+        void ElegirMirror2()
+        {
+            Dialogos(f =>
+            {
+                Control<RadioButton>(f, "rdbMirror2").Checked = true;
+                Control<Button>(f, "btnAceptar").PerformClick();
+            }, () => Menu("selecciónDeMirrorToolStripMenuItem"));
+        }
+
         [Fact]
         public void OtroMirror_RecargaDesdeElYSeRecuerdaAlIniciar()
         {
@@ -13,11 +22,7 @@ namespace Atenea.Tests
             {
                 Iniciar(m.Url + "/m1/info.php");
                 Form buscar = Hijo("wMain");
-                Dialogos(f =>
-                {
-                    Control<RadioButton>(f, "rdbMirror2").Checked = true;
-                    Control<Button>(f, "btnAceptar").PerformClick();
-                }, () => Menu("selecciónDeMirrorToolStripMenuItem"));
+                ElegirMirror2();
                 Assert.Equal(m.Url + "/m2", Utilidades.url);
                 Assert.NotSame(buscar, Hijo("wMain"));
                 Assert.Equal(2, Items(Hijo("wMain"), "lstSeries").Length);
@@ -26,6 +31,17 @@ namespace Atenea.Tests
                 Utilidades.url = "";
                 Iniciar(null);
                 Assert.Equal(m.Url + "/m2", Utilidades.url);
+            }
+        }
+
+        [Fact]
+        public void OtroMirror_TrasUnFalloLeeSusListas()
+        {
+            using (Mirror m = IniciarConListasRotas(Path.Combine(Path.GetTempPath(), "atenea-listas")))
+            {
+                ElegirMirror2();
+                Assert.Equal(2, Items(Hijo("wMain"), "lstSeries").Length);
+                Assert.Equal(2, Items(Hijo("wMain"), "lstPeliculas").Length);
             }
         }
     }

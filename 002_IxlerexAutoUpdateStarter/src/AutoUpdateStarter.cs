@@ -8,11 +8,14 @@ namespace Ixlerex.AutoUpdateStarter
 {
     /// <summary>
     /// Updater that stops the running "Atenea" process, moves everything under the update folder
-    /// beside this executable into that folder, deletes the update folder and restarts
-    /// "Atenea.exe".
+    /// beside this executable into that folder, deletes the update folder once all of it has
+    /// moved and restarts "Atenea.exe".
     /// </summary>
     public class AutoUpdateStarter
     {
+        // Set when a file or folder of the update could not be moved.
+        private bool moveFailed = false;
+
         public AutoUpdateStarter()
         {
             StartProcessAndWait();
@@ -52,9 +55,10 @@ namespace Ixlerex.AutoUpdateStarter
                 {
 
                     moveDirectoryFiles(Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + "\\update\\", Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location));
-                    // The recursive delete also removes files whose move failed or that were
-                    // skipped, such as a staged "Updater.exe".
-                    Directory.Delete(Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + "\\update\\", true);
+                    // The recursive delete also removes skipped files, such as a staged
+                    // "Updater.exe"; after a failed move the folder is kept with what did not move.
+                    if (!moveFailed)
+                        Directory.Delete(Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + "\\update\\", true);
                     try
                     {
                         // The relative name resolves against the current working directory, not
@@ -113,6 +117,7 @@ namespace Ixlerex.AutoUpdateStarter
                     // A file that fails to move is left behind and the loop continues with the
                     // next one.
                     e.ToString();
+                    moveFailed = true;
                 }
                 }
             }
@@ -145,6 +150,7 @@ namespace Ixlerex.AutoUpdateStarter
                 catch (Exception e)
                 {
                     e.ToString();
+                    moveFailed = true;
                 }
             }
         }

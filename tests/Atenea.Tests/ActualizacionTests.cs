@@ -60,11 +60,19 @@ namespace Atenea.Tests
             File.WriteAllText(Path.Combine(carpeta, "update", "a.txt"), "nuevo");
             File.WriteAllText(Path.Combine(carpeta, "update", "sub", "b.txt"), "b");
 
-            Process.Start(new ProcessStartInfo("mono", "Updater.exe") { WorkingDirectory = carpeta, UseShellExecute = false }).WaitForExit();
+            Action actualizar = () => Process.Start(new ProcessStartInfo("mono", "Updater.exe") { WorkingDirectory = carpeta, UseShellExecute = false }).WaitForExit();
+            actualizar();
 
             Assert.Equal("nuevo", File.ReadAllText(Path.Combine(carpeta, "a.txt")));
             Assert.Equal("b", File.ReadAllText(Path.Combine(carpeta, "sub", "b.txt")));
             Assert.False(Directory.Exists(Path.Combine(carpeta, "update")));
+
+            // A file that cannot be moved, here because a folder has its name, stays in update.
+            Directory.CreateDirectory(Path.Combine(carpeta, "c.txt"));
+            Directory.CreateDirectory(Path.Combine(carpeta, "update"));
+            File.WriteAllText(Path.Combine(carpeta, "update", "c.txt"), "c");
+            actualizar();
+            Assert.Equal("c", File.ReadAllText(Path.Combine(carpeta, "update", "c.txt")));
         }
     }
 }

@@ -29,7 +29,7 @@ namespace Atenea
 
         private XmlDocument xDoc = new XmlDocument();
         private XmlDocument xSer = new XmlDocument();
-        private XmlDocument xDoc2 = new XmlDocument();
+        private XmlDocument xPel = new XmlDocument();
 
         private System.ComponentModel.IContainer components;
         private MenuStrip menuStrip;
@@ -581,7 +581,7 @@ namespace Atenea
                 url = "http://mirror.example/info.php";
             }
 
-            // Leer datos url1  url2  collubo
+            // Leer datos url1  url2  id
            string doc;
            try
             {
@@ -620,10 +620,10 @@ namespace Atenea
                 lista = xDoc.GetElementsByTagName("datos");
                 Utilidades.url1 = ((XmlElement)lista[0]).GetElementsByTagName("url1")[0].InnerText.ToString();
                 Utilidades.url2 = ((XmlElement)lista[0]).GetElementsByTagName("url2")[0].InnerText.ToString();
-                string collubo = ((XmlElement)lista[0]).GetElementsByTagName("id")[0].InnerText.ToString();
+                string urlActualizacion = ((XmlElement)lista[0]).GetElementsByTagName("id")[0].InnerText.ToString();
                 try
                 {
-                    autoUpdater1.ConfigURL = collubo;
+                    autoUpdater1.ConfigURL = urlActualizacion;
                     autoUpdater1.LoadConfig();
                 }
                 catch { }
@@ -674,20 +674,20 @@ namespace Atenea
 
             try
             {
-                xDoc2.LoadXml(docPelícu);
+                xPel.LoadXml(docPelícu);
             }
             catch
             {
                 wMsg dlg = new wMsg("Error", "¡No hay películas!", 1);
                 dlg.ShowDialog();
-                xDoc2 = null;
+                xPel = null;
             }
                 
             Application.DoEvents();
 
             wMain frm2 = new wMain();
             frm2.MdiParent = this;
-            frm2.RellenarEst(xDoc,xSer,xDoc2);
+            frm2.RellenarEst(xDoc,xSer,xPel);
             Application.DoEvents();
             frm2.Show();
             carga.Close();
@@ -783,19 +783,19 @@ namespace Atenea
 
                 try
                 {
-                    xDoc2 = new XmlDocument();
-                    xDoc2.LoadXml(docPelícu);
+                    xPel = new XmlDocument();
+                    xPel.LoadXml(docPelícu);
                 }
                 catch
                 {
                     wMsg dlg = new wMsg("Error", "¡No hay películas!", 1);
                     dlg.ShowDialog();
-                    xDoc2 = null;
+                    xPel = null;
                 }
 
                 wMain frm = new wMain();
                 frm.MdiParent = this;
-                frm.RellenarEst(xDoc, xSer, xDoc2);
+                frm.RellenarEst(xDoc, xSer, xPel);
                 frm.Show();
             }
         }
@@ -1320,19 +1320,19 @@ namespace Atenea
 
                     try
                     {
-                        xDoc2 = new XmlDocument();
-                        xDoc2.LoadXml(docPelícu);
+                        xPel = new XmlDocument();
+                        xPel.LoadXml(docPelícu);
                     }
                     catch
                     {
                         wMsg dlg = new wMsg("Error", "¡No hay películas!", 1);
                         dlg.ShowDialog();
-                        xDoc2 = null;
+                        xPel = null;
                     }
 
                     wMain frm2 = new wMain();
                     frm2.MdiParent = this;
-                    frm2.RellenarEst(xDoc, xSer, xDoc2);
+                    frm2.RellenarEst(xDoc, xSer, xPel);
                     Application.DoEvents();
                     frm2.Show();
                 }

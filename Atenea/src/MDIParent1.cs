@@ -618,9 +618,9 @@ namespace Atenea
             try
             {
                 lista = xDoc.GetElementsByTagName("datos");
-                Utilidades.url1 = ((XmlElement)lista[0]).GetElementsByTagName("url1")[0].InnerText.ToString();
-                Utilidades.url2 = ((XmlElement)lista[0]).GetElementsByTagName("url2")[0].InnerText.ToString();
-                string urlActualizacion = ((XmlElement)lista[0]).GetElementsByTagName("id")[0].InnerText.ToString();
+                Utilidades.url1 = ((XmlElement)lista[0]).GetElementsByTagName("url1")[0].InnerText;
+                Utilidades.url2 = ((XmlElement)lista[0]).GetElementsByTagName("url2")[0].InnerText;
+                string urlActualizacion = ((XmlElement)lista[0]).GetElementsByTagName("id")[0].InnerText;
                 try
                 {
                     autoUpdater1.ConfigURL = urlActualizacion;
@@ -700,7 +700,7 @@ namespace Atenea
             bool esta = false;
             foreach (Form i in charr)
             {
-                if (i.Name.ToString() == "wAnuncio")
+                if (i.Name == "wAnuncio")
                 {
                     i.Close();
                     esta = true;
@@ -742,7 +742,7 @@ namespace Atenea
             bool esta = false;
             foreach (Form i in charr)
             {
-                if (i.Name.ToString() == "wMain")
+                if (i.Name == "wMain")
                 {
                     i.Close();
                     esta = true;
@@ -808,7 +808,7 @@ namespace Atenea
             if (forma == null)
                 return;
 
-            if (forma.Name.ToString() == "wVideo")
+            if (forma.Name == "wVideo")
             {
                 toolStripStatusLabel1.Visible = true;
                 toolStripStatusLabel5.Visible = true;
@@ -823,7 +823,7 @@ namespace Atenea
                 toolStripSeparator2.Visible = false;
             }
 
-            if (forma.Name.ToString() == "wSerie")
+            if (forma.Name == "wSerie")
             {
                 toolStripStatusLabel2.Visible = true;
             }
@@ -832,7 +832,7 @@ namespace Atenea
                 toolStripStatusLabel2.Visible = false;
             }
 
-            if (forma.Name.ToString() == "wCapitulo")
+            if (forma.Name == "wCapitulo")
             {
                 toolStripStatusLabel3.Visible = true;
             }
@@ -841,7 +841,7 @@ namespace Atenea
                 toolStripStatusLabel3.Visible = false;
             }
 
-            if (forma.Name.ToString() == "wEnlaceCap")
+            if (forma.Name == "wEnlaceCap")
             {
                 toolStripStatusLabel4.Visible = true;
             }
@@ -853,8 +853,6 @@ namespace Atenea
 
         private void toolStripStatusLabel1_Click(object sender, EventArgs e)
         {
-            string cod = Utilidades.id_enlace;
-
             wNotificaciones enl = new wNotificaciones();
             enl.ShowDialog();
         }
@@ -869,8 +867,8 @@ namespace Atenea
                 enl.ShowDialog();
                 return;
             }
-            else if (forma.Name.ToString() == "wSerie" ||
-                forma.Name.ToString() == "wCapitulo")
+            else if (forma.Name == "wSerie" ||
+                forma.Name == "wCapitulo")
             {
                 wEnvioSerie enl = new wEnvioSerie();
                 enl.LeerUtil();
@@ -893,7 +891,7 @@ namespace Atenea
                 enl.ShowDialog();
                 return;
             }
-            else if (forma.Name.ToString() == "wEnlaceCap")
+            else if (forma.Name == "wEnlaceCap")
             {
                 wEnvioPelicula enl = new wEnvioPelicula();
                 enl.LeerUtil();
@@ -931,7 +929,7 @@ namespace Atenea
             Form[] charr = MdiChildren;
             foreach (Form i in charr)
             {
-                if (i == this.ActiveMdiChild && i.Name.ToString() == "wVideo" && Utilidades.completa == 0)
+                if (i == this.ActiveMdiChild && i.Name == "wVideo" && Utilidades.completa == 0)
                 {
                     ShowWindow(_taskbarHandle, SW_HIDE);
                     Application.DoEvents();
@@ -969,7 +967,7 @@ namespace Atenea
             Form[] charr = MdiChildren;
             foreach (Form i in charr)
             {
-                if (i == this.ActiveMdiChild && i.Name.ToString() == "wVideo" && Utilidades.completa == 0)
+                if (i == this.ActiveMdiChild && i.Name == "wVideo" && Utilidades.completa == 0)
                 {
                     ShowWindow(_taskbarHandle, SW_HIDE);
                     Application.DoEvents();
@@ -1280,7 +1278,7 @@ namespace Atenea
                 Form[] charr = MdiChildren;
                 foreach (Form i in charr)
                 {
-                    if (i.Name.ToString() == "wMain")
+                    if (i.Name == "wMain")
                     {
                         i.Close();
                     }
@@ -1296,8 +1294,8 @@ namespace Atenea
                     try
                     {
                         lista = xDoc.GetElementsByTagName("datos");
-                        Utilidades.url1 = ((XmlElement)lista[0]).GetElementsByTagName("url1")[0].InnerText.ToString();
-                        Utilidades.url2 = ((XmlElement)lista[0]).GetElementsByTagName("url2")[0].InnerText.ToString();
+                        Utilidades.url1 = ((XmlElement)lista[0]).GetElementsByTagName("url1")[0].InnerText;
+                        Utilidades.url2 = ((XmlElement)lista[0]).GetElementsByTagName("url2")[0].InnerText;
                     }
                     catch { }
 
@@ -1350,7 +1348,7 @@ namespace Atenea
             Form[] charr = MdiChildren;
             foreach (Form i in charr)
             {
-                if (i.Name.ToString() == "wHistorial")
+                if (i.Name == "wHistorial")
                 {
                     i.Close();
                 }

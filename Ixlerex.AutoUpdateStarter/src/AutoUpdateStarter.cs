@@ -112,11 +112,10 @@ namespace Ixlerex.AutoUpdateStarter
 
                     // Catch Exception
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     // A file that fails to move is left behind and the loop continues with the
                     // next one.
-                    e.ToString();
                     moveFailed = true;
                 }
                 }
@@ -147,9 +146,8 @@ namespace Ixlerex.AutoUpdateStarter
 
                     // Catch Exception
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
-                    e.ToString();
                     moveFailed = true;
                 }
             }

@@ -91,13 +91,13 @@ namespace Atenea
 		/// </summary>
 		public static string DownloadWebPageXML(string Url)
 		{
-			// 1st step Set the Url
+			// Set the Url
 			ruta = Url;
-			//2nd step Create and start the Thread,
+			// Create and start the Thread,
 			//so clients dont have problems with UI freeze
 			Thread worker = new Thread(new ThreadStart(DownloadWebPageXML));
 			worker.Start();
-			// 3rd Wait till worker finsh his work :-)
+			// Wait till worker finsh his work :-)
 			worker.Join();
 			if (page.StartsWith("<?xml")){
 
@@ -117,7 +117,7 @@ namespace Atenea
 			ruta = Url;
 			Thread worker = new Thread(new ThreadStart(DownloadWebPageXML));
 			worker.Start();
-			// 3rd Wait till worker finsh his work :-)
+			// Wait till worker finsh his work :-)
 			worker.Join();
 			return page;
 		}

@@ -67,7 +67,7 @@ namespace Ixlerex.AutoUpdateStarter
                         ProcessStartInfo startInfo = new ProcessStartInfo("Atenea.exe");   
                         Process.Start(startInfo);                        
                     }   
-                    catch(Exception e)
+                    catch(Exception)
                     {}
                 }
                 Application.Exit();
